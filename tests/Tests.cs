@@ -16,5 +16,10 @@ Check("save and load", File.result && File.fileText == "héllo");
 File.LoadFile(dir, "none.txt");
 Check("load missing", !File.result && File.fileText == "");
 
+Console.SetIn(new StringReader("Cancel\n"));
+bool clicked = true;
+MessageDialog.ShowMessage("Quit?", "Game", true, ref clicked);
+Check("message cancel", !clicked);
+
 Console.WriteLine($"{passed} passed, {failed} failed");
 return failed;
