@@ -61,6 +61,42 @@ namespace BuildAndRun.wp8
 
         public void Send(int timeout_ms, ref RequestState requestState)
         {            
+            this.requestState = requestState;
+            HttpWebRequest request = requestState.request;
+            request.Timeout = timeout_ms;
+            if (requestState.sendBytes != null)
+            {
+                request.Method = "POST";
+                request.ContentType = requestState.contentType;
+                using (Stream stream = request.GetRequestStream())
+                    stream.Write(requestState.sendBytes, 0, requestState.sendBytes.Length);
+            }
+            request.BeginGetResponse(RespCallback, null);
+        }
+
+        private void RespCallback(IAsyncResult asyncResult)
+        {
+            RequestState state = requestState;
+            try
+            {
+                state.response = (HttpWebResponse)state.request.EndGetResponse(asyncResult);
+            }
+            catch (WebException e)
+            {
+                state.error = e.Message;
+                state.timeout = e.Status == WebExceptionStatus.Timeout;
+                state.response = (HttpWebResponse)e.Response;
+            }
+            if (state.response != null)
+            {
+                state.status = (int)state.response.StatusCode;
+                GetResponseHeaders(state.response.Headers, ref state.headers);
+                state.streamResponse = state.response.GetResponseStream();
+                state.streamResponse.CopyTo(state.requestStream);
+                state.bytes = state.requestStream.ToArray();
+                state.text = System.Text.Encoding.UTF8.GetString(state.bytes);
+            }
+            state.finish = true;
         }
     }
 }

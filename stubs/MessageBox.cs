@@ -1,4 +1,4 @@
-// Stands in for the phone's message box: prints it on the console and reads the press from it.
+// Stands in for the phone's message box, on the console.
 namespace System.Windows
 {
     public enum MessageBoxButton { OK, OKCancel }
